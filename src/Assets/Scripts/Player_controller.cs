@@ -10,22 +10,22 @@ public class Player_controller : MonoBehaviour
     private Animator animator;
     private Vector2 direction;
     private Rigidbody2D rb;
-    public float sppeed;
+    public float speed;
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
         animator = GetComponent<Animator>();    
     }
 
-    IEnumerator CalculateSppeed(){
+    IEnumerator CalculateSpeed(){
         Vector3 LastPosition = transform.position;
         yield return new WaitForFixedUpdate();
-        sppeed = (LastPosition - transform.position).magnitude;
-        sppeed = sppeed / Time.deltaTime;
+        speed = (LastPosition - transform.position).magnitude;
+        speed = speed / Time.deltaTime;
     }
     void Update()
     {
-        StartCoroutine (CalculateSppeed());
+        StartCoroutine (CalculateSpeed());
         direction.x = Input.GetAxisRaw("Horizontal");
         direction.y = Input.GetAxisRaw("Vertical");
         

@@ -32,7 +32,7 @@ public class Shooting_Player : MonoBehaviour
             }
         }
 
-        if(Input.GetButtonUp("Fire1") & spd.sppeed < 1f & currentAmmo > 0 & (Wait <= 0) & !isReld){
+        if(Input.GetButtonUp("Fire1") & spd.speed < 1f & currentAmmo > 0 & (Wait <= 0) & !isReld){
             Wait = _Wait;
             currentAmmo --;
             bulanm.SetBool("Fire", true);
