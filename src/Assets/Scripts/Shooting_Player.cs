@@ -8,17 +8,17 @@ public class Shooting_Player : MonoBehaviour
     public float bulletForce = 100f;
 
     public Transform firepoint;
-    Animator bulanm;
+    Animator animator;
     public GameObject BulletY;
 
     private Player_controller spd;
     private int currentAmmo = 6;
     float _Wait = 0.2f, Wait;
-    bool isReld;
+    bool isReloading;
 
     void Start(){
         spd = GetComponent<Player_controller>();
-        bulanm = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
     }
 
     void Update()
@@ -32,18 +32,18 @@ public class Shooting_Player : MonoBehaviour
             }
         }
 
-        if(Input.GetButtonUp("Fire1") & spd.speed < 1f & currentAmmo > 0 & (Wait <= 0) & !isReld){
+        if(Input.GetButtonUp("Fire1") & spd.speed < 1f & currentAmmo > 0 & (Wait <= 0) & !isReloading){
             Wait = _Wait;
             currentAmmo --;
-            bulanm.SetBool("Fire", true);
-            StartCoroutine (SHooting());
+            animator.SetBool("Fire", true);
+            StartCoroutine (Shooting());
         }
 
         //ACTIVAMOS, DESATIVAMOS
         if (Input.GetKeyDown(KeyCode.R) & currentAmmo < 6)
         {
-            isReld = true;
-            bulanm.SetBool("Reload", true);
+            isReloading = true;
+            animator.SetBool("Reload", true);
             StartCoroutine(ReloadTime());
         }
 
@@ -53,21 +53,21 @@ public class Shooting_Player : MonoBehaviour
         }
 
     }
-    IEnumerator SHooting(){
+    IEnumerator Shooting(){
         GameObject Bullet =  Instantiate(BulletY, transform.position, Quaternion.identity);
         Rigidbody2D rb = Bullet.GetComponent<Rigidbody2D>();
         rb.AddForce(firepoint.up * bulletForce, ForceMode2D.Impulse);
         yield return new WaitForSeconds(0.2f);
-        bulanm.SetBool("Fire", false);
+        animator.SetBool("Fire", false);
 
     }
 
     //1 segundo para recargar y pasar otros 6 balas
     IEnumerator ReloadTime(){
         yield return new WaitForSeconds(1f);
-        bulanm.SetBool("Reload", false);
+        animator.SetBool("Reload", false);
         currentAmmo = 6;
-        isReld = false;
+        isReloading = false;
     }
 
     
